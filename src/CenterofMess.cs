@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class CenterofMess : MonoBehaviour
+{
+	public Transform Com;
+	void Start ()
+	{
+		GetComponent<Rigidbody> ().centerOfMass = Com.localPosition;
+	}
+
+	void Update ()
+	{
+		
+	}
+}
