@@ -154,9 +154,8 @@ public class GameEngine : MonoBehaviour
             {
                 if (!PlayerPrefs.HasKey("Level" + (LevelNo + 1).ToString()))
                 {
-
+                    PlayerPrefs.SetInt("Level" + (LevelNo + 1).ToString(), 0);
                 }
-                PlayerPrefs.SetInt("Level" + (LevelNo + 1).ToString(), 0);
             }
             StartCoroutine(finwaitersingle());
         }

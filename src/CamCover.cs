@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CamCover : MonoBehaviour {
+
+    public bool work;
+}
