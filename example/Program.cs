@@ -43,7 +43,8 @@ public static class Host
     {
         string[] a = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (a.Length == 0) return "";
-        GameObject target = a.Length > 1 ? GameObject.Find(a[1]) : null;
+        // The first active object of that name; for a click, the first that has a button.
+        GameObject target = a.Length > 1 ? Engine.Live().Find(g => g.name == a[1] && (a[0] != "click" || g.GetComponent<Button>())) : null;
         if (a.Length > 1 && !target && new[] { "call", "click", "set", "move", "enter", "exit", "show" }.Contains(a[0])) return "no active object " + a[1];
         string shown = "";
         switch (a[0])
@@ -69,7 +70,7 @@ public static class Host
             default: return "unknown command " + a[0];
         }
         Engine.Frame();
-        if (a[0] == "show") shown = target ? Show(target) : "no active object " + a[1];
+        if (a[0] == "show") shown = Show(target);
         if (a[0] == "prefs") shown = File.Exists(PlayerPrefs.FilePath) ? File.ReadAllText(PlayerPrefs.FilePath).TrimEnd() : "";
         return shown;
     }
