@@ -295,6 +295,7 @@ public static class Scenes
             second.objTarget.localPosition = new Vector3(0, 200, 0);
             Zones(st[2]);
             Sign(st[2]);
+            Obj("Compass", st[2]).AddComponent<Rotationequler>().ornek = truck.transform;
             Obj("CarFreer", st[3]).AddComponent<CarFreer>();
             Stage4TruckStop stop = Obj("TruckStop", st[3], 0, 0, 100).AddComponent<Stage4TruckStop>();
             stop.smoke = Prefab(Obj("Smoke", null));
@@ -307,7 +308,6 @@ public static class Scenes
             Stage16TruckStop stop = Obj("TruckStop", st[2], 0, 0, 100).AddComponent<Stage16TruckStop>();
             stop.uralsmoke = Prefab(Obj("UralSmoke", null));
             Obj("Ural", stop.gameObject).SetActive(false);
-            Obj("Compass", st[3]).AddComponent<Rotationequler>().ornek = truck.transform;
 
             Purchaser market = canvas.AddComponent<Purchaser>();
             market.ads = Add<Button>("RemoveAds", canvas).gameObject;

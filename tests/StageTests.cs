@@ -112,6 +112,9 @@ public class StageTests : Play
         Assert.Equal("Wood", Get<AudioSource>("Sound").lastOneShot.name);
         Assert.Equal("Truck", GameObject.Find("Sound").transform.parent.name);
         Assert.Equal(new Vector3(0, 0.5f, 0), Car.GetComponent<Rigidbody>().centerOfMass);
+        Car.transform.rotation = Quaternion.Euler(0, 30, 0);
+        Do("wait 0");
+        Assert.Equal(30f, GameObject.Find("Compass").transform.rotation.eulerAngles.y, 3);
     }
 
     class VectorNear : System.Collections.Generic.IEqualityComparer<Vector3>
