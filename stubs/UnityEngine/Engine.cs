@@ -119,7 +119,6 @@ namespace UnityEngine
         {
             frame++;
             realTime += FrameSeconds;
-            Time.unscaledDeltaTime = FrameSeconds;
             Time.deltaTime = FrameSeconds * Time.timeScale;
             gameTime += Time.deltaTime;
             keysNow = keysNext;
@@ -198,8 +197,6 @@ namespace UnityEngine
     {
         public static float timeScale = 1;
         public static float deltaTime { get; internal set; }
-        public static float unscaledDeltaTime { get; internal set; }
-        public static float time { get { return (float)Engine.gameTime; } }
     }
 
     public static class Input
