@@ -23,7 +23,6 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b) { return !(a == b); }
         public override bool Equals(object o) { return o is Object other ? this == other : o == null && IsNull(this); }
         public override int GetHashCode() { return base.GetHashCode(); }
-        public override string ToString() { return name; }
 
         public static void Destroy(Object obj) { if (obj) Engine.doomed.Add(obj); }
 
