@@ -1,6 +1,5 @@
 // The scenes of the build list, built in code as Unity's editor would load them: the objects, names, tags and
 // wiring that the scripts look up. Art, sound and fonts are blank placeholders.
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityStandardAssets.Utility;
@@ -37,14 +36,13 @@ public static class Scenes
     static Texture Tex(string name) { return new Texture { name = name }; }
     static AudioClip Clip(string name) { return new AudioClip { name = name }; }
     static void Translated(string name, GameObject parent) { Add<Text>(name, parent).gameObject.AddComponent<TranslateME>(); }
-    static GameObject Prefab(GameObject go) { return Engine.Prefab(go); }
 
     static GameObject Hint()
     {
         GameObject hint = UI("Hint", null);
         hint.AddComponent<Image>();
         hint.AddComponent<ImlecKaydirici>().speed = 300;
-        return Prefab(hint);
+        return Engine.Prefab(hint);
     }
 
     static void InfoText(GameObject canvas, bool writer)
@@ -182,11 +180,11 @@ public static class Scenes
         Targetter marker = Add<Targetter>("Marker", null);
         marker.gameObject.AddComponent<Image>();
         marker.UI_Element = marker.GetComponent<RectTransform>();
-        finder.TargetterObj = Prefab(marker.gameObject);
+        finder.TargetterObj = Engine.Prefab(marker.gameObject);
         GameObject drop = UI("Drop", null);
         drop.AddComponent<Image>();
         drop.AddComponent<DropScript>();
-        water.Drop = Prefab(drop);
+        water.Drop = Engine.Prefab(drop);
         InfoText(canvas, true);
 
         GameObject truck = Obj("Truck", null, 0, 0, 0, "Player");
@@ -247,7 +245,7 @@ public static class Scenes
         GameObject chip = Obj("Chip", trunk, 0, 1, 0);
         chip.AddComponent<MeshRenderer>().material = new Material();
         chip.AddComponent<ChipScript>();
-        changer.RigidTree = Prefab(rigid);
+        changer.RigidTree = Engine.Prefab(rigid);
         float[,] trees = { { 0, 12 }, { 4, 16 }, { 0, -12 }, { 0, 40 } };
         for (int i = 0; i < 4; i++)
         {
@@ -298,7 +296,7 @@ public static class Scenes
             Obj("Compass", st[2]).AddComponent<Rotationequler>().ornek = truck.transform;
             Obj("CarFreer", st[3]).AddComponent<CarFreer>();
             Stage4TruckStop stop = Obj("TruckStop", st[3], 0, 0, 100).AddComponent<Stage4TruckStop>();
-            stop.smoke = Prefab(Obj("Smoke", null));
+            stop.smoke = Engine.Prefab(Obj("Smoke", null));
             Obj("Mechanic", stop.gameObject).SetActive(false);
         }
         else
@@ -306,7 +304,7 @@ public static class Scenes
             Zones(st[0]);
             Sign(st[1]);
             Stage16TruckStop stop = Obj("TruckStop", st[2], 0, 0, 100).AddComponent<Stage16TruckStop>();
-            stop.uralsmoke = Prefab(Obj("UralSmoke", null));
+            stop.uralsmoke = Engine.Prefab(Obj("UralSmoke", null));
             Obj("Ural", stop.gameObject).SetActive(false);
 
             Purchaser market = canvas.AddComponent<Purchaser>();
@@ -332,7 +330,7 @@ public static class Scenes
         for (int i = 0; i < 3; i++) tabela.Path[i] = Obj("Path" + i, tabela.gameObject, i * 5, 0, i * 10).transform;
         GameObject board = Obj("RoadSign", null);
         board.AddComponent<TabelaObj>();
-        tabela.TabelaObjer = Prefab(board);
+        tabela.TabelaObjer = Engine.Prefab(board);
         GameObject foot = Obj("Foot", tabela.gameObject);
         foot.AddComponent<MeshRenderer>();
         foot.AddComponent<TabelaFoot>();
