@@ -1,6 +1,8 @@
 // The console host: plays Unity's part. It registers the build list, starts at the main menu, and reads one
 // command a line from standard input; after each command it runs one frame and prints what the command shows.
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -28,6 +30,7 @@ public static class Host
         Scenes.Register();
         SceneManager.LoadScene("MainMenu");
         Engine.Frame();
+        Engine.Frame();
     }
 
     static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
@@ -43,9 +46,11 @@ public static class Host
     {
         string[] a = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (a.Length == 0) return "";
-        // The first active object of that name; for a click, the first that has a button.
-        GameObject target = a.Length > 1 ? Engine.Live().Find(g => g.name == a[1] && (a[0] != "click" || g.GetComponent<Button>())) : null;
-        if (a.Length > 1 && !target && new[] { "call", "click", "set", "move", "enter", "exit", "show" }.Contains(a[0])) return "no active object " + a[1];
+        string name = a[0] == "show" ? string.Join(" ", a.Skip(1)) : a.Length > 1 ? a[1] : "";
+        GameObject target = a.Length > 1 ? Find(name, a[0] == "click").FirstOrDefault() : null;
+        if (a.Length > 1 && !target && new[] { "call", "click", "set", "move", "enter", "exit", "show" }.Contains(a[0])) return "no active object " + name;
+        Selectable control = target ? target.GetComponent<Selectable>() : null;
+        if ((a[0] == "set" || a[0] == "click") && control && !control.interactable) return name + " is not interactable";
         string shown = "";
         switch (a[0])
         {
@@ -59,7 +64,10 @@ public static class Host
             case "key": Engine.Press(a[1]); break;
             case "mouse": Input.mousePosition = new Vector3(Number(a[1]), Number(a[2]), 0); break;
             case "gas": GameObject.FindGameObjectWithTag("Player").GetComponent<RCC_CarControllerV3>().gasInput = Number(a[1]); break;
-            case "move": target.transform.position = new Vector3(Number(a[2]), Number(a[3]), Number(a[4])); break;
+            case "move":
+                target.transform.position = new Vector3(Number(a[2]), Number(a[3]), Number(a[4]));
+                if (a.Length > 5) target.transform.rotation = Quaternion.Euler(0, Number(a[5]), 0);
+                break;
             case "enter": target.SendMessage("OnTriggerEnter", GameObject.FindGameObjectWithTag("Player").GetComponent<Collider>()); break;
             case "exit": target.SendMessage("OnTriggerExit", GameObject.FindGameObjectWithTag("Player").GetComponent<Collider>()); break;
             case "wait":
@@ -70,14 +78,38 @@ public static class Host
             default: return "unknown command " + a[0];
         }
         Engine.Frame();
-        if (a[0] == "show") shown = Show(target);
+        if (a[0] == "show") shown = target ? string.Join("\n", Find(name, false).Select(Show)) : "scene " + Engine.scenes[Engine.loaded].name + " timeScale " + Time.timeScale
+            + " quality " + QualitySettings.GetQualityLevel() + " audio " + (AudioListener.pause ? "paused" : "playing");
         if (a[0] == "prefs") shown = File.Exists(PlayerPrefs.FilePath) ? File.ReadAllText(PlayerPrefs.FilePath).TrimEnd() : "";
         return shown;
     }
 
+    // The active objects of that name, then down their children by name or index (NAME/CHILD/...); for a
+    // click, those that have a button. The first is the target; show prints them all.
+    static IEnumerable<GameObject> Find(string path, bool button)
+    {
+        string[] parts = path.Split('/');
+        foreach (GameObject g in Engine.Live().Where(g => g.name == parts[0]))
+        {
+            Transform t = g.transform;
+            foreach (string part in parts.Skip(1))
+                t = t == null ? null : int.TryParse(part, out int i) ? (i >= 0 && i < t.childCount ? t.GetChild(i) : null) : t.children.Find(c => c.name == part);
+            if (t != null && (!button || t.GetComponent<Button>())) yield return t.gameObject;
+        }
+    }
+
+    static string Value(object v)
+    {
+        if (v is Material m) return m ? m.color.ToString() : "null";
+        if (v is Quaternion q) return q.eulerAngles.ToString();
+        if (v is UnityEngine.Object o) return o ? o.name : "null";
+        if (v is IDictionary d) return "{" + string.Join(", ", d.Keys.Cast<object>().Select(k => k + ": " + Value(d[k]))) + "}";
+        return v.ToString();
+    }
+
     static bool Simple(Type t)
     {
-        return t.IsPrimitive || t.IsEnum || t == typeof(string) || t == typeof(Vector3) || t == typeof(Vector2) || t == typeof(Color) || typeof(UnityEngine.Object).IsAssignableFrom(t);
+        return typeof(IDictionary).IsAssignableFrom(t) || t.IsPrimitive || t.IsEnum || t == typeof(string) || t == typeof(Vector3) || t == typeof(Vector2) || t == typeof(Color) || typeof(UnityEngine.Object).IsAssignableFrom(t);
     }
 
     // The object, where it is, and the plain state of each of its components.
@@ -95,7 +127,7 @@ public static class Host
                 if (m.DeclaringType == typeof(Component) || m.DeclaringType == typeof(UnityEngine.Object)) continue;
                 object v = m is FieldInfo f && Simple(f.FieldType) ? f.GetValue(c)
                     : m is PropertyInfo p && p.GetIndexParameters().Length == 0 && Simple(p.PropertyType) ? p.GetValue(c) : "-";
-                if (!"-".Equals(v)) text.Append(" " + m.Name + "=" + (v is UnityEngine.Object o ? (o ? o.name : "null") : v));
+                if (!"-".Equals(v)) text.Append(" " + m.Name + "=" + (v == null ? "" : Value(v)));
             }
         }
         return text.ToString();

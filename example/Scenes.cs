@@ -109,12 +109,17 @@ public static class Scenes
         }
         menu.Options = OptionsPanel(canvas);
         menu.MarketObj = UI("Market", canvas, false);
-        market.ads = Add<Button>("RemoveAds", menu.MarketObj).gameObject;
-        market.levelpack = Add<Button>("LevelPack", menu.MarketObj).gameObject;
+        Button removeAds = Add<Button>("RemoveAds", menu.MarketObj), levelPack = Add<Button>("LevelPack", menu.MarketObj);
+        removeAds.onClick.AddListener(() => market.BuyProduct("removeads"));
+        levelPack.onClick.AddListener(() => market.BuyProduct("level_pack_2"));
+        market.ads = removeAds.gameObject;
+        market.levelpack = levelPack.gameObject;
         market.adsPText = Add<Text>("AdsBought", menu.MarketObj).gameObject;
         market.levelpackPText = Add<Text>("PackBought", menu.MarketObj).gameObject;
         rate.rater = UI("Rate", canvas, false);
-        menu.devamBut = menu.ResumeGameButton = Add<Button>("Continue", canvas).gameObject;
+        Button resume = Add<Button>("Continue", canvas);
+        resume.onClick.AddListener(menu.ResumeGame);
+        menu.devamBut = menu.ResumeGameButton = resume.gameObject;
         Translated("NewGameText", canvas);
         Translated("OptionsText", canvas);
         Translated("MarketText", canvas);
@@ -143,9 +148,13 @@ public static class Scenes
         hooker.Force = 2000;
 
         engine.Menu = UI("Menu", canvas, false);
-        engine.ResumeLevel = Add<Button>("Resume", engine.Menu).gameObject;
+        Button resumeLevel = Add<Button>("Resume", engine.Menu);
+        resumeLevel.onClick.AddListener(engine.MenuToggle);
+        engine.ResumeLevel = resumeLevel.gameObject;
         engine.Options = OptionsPanel(engine.Menu);
-        engine.reloadObj = Add<Button>("Reload", engine.Menu).gameObject;
+        Button reload = Add<Button>("Reload", engine.Menu);
+        reload.onClick.AddListener(engine.ReloadCheckpoint);
+        engine.reloadObj = reload.gameObject;
         Translated("PausedText", engine.Menu);
         engine.NextLevel = UI("NextLevel", canvas, false);
         engine.FailedObj = UI("Failed", canvas, false);
@@ -174,6 +183,7 @@ public static class Scenes
         torq.onValueChanged.AddListener(v => wheels.ChangeCekerText());
         Add<Image>("Gas", canvas);
         Button hook = Add<Button>("Hook", canvas);
+        hook.onClick.AddListener(finder.TreeSearchButton);
         hooker.Power = Add<Slider>("Power", canvas);
         Add<Image>("Wrench", canvas);
         finder.TreePoints = UI("TreePoints", canvas).transform;
@@ -268,6 +278,11 @@ public static class Scenes
             talk.Ulvi = s == 2;
             Obj("CheckPoint", stage, 0, 0, 60).AddComponent<CheckPoint>();
         }
+        Purchaser market = canvas.AddComponent<Purchaser>();
+        Button removeAds = Add<Button>("RemoveAds", canvas);
+        removeAds.onClick.AddListener(() => market.BuyProduct("removeads"));
+        market.ads = removeAds.gameObject;
+        market.adsPText = Add<Text>("AdsBought", canvas).gameObject;
         GameObject[] st = engine.Stages;
         if (level == 1)
         {
@@ -307,9 +322,6 @@ public static class Scenes
             stop.uralsmoke = Engine.Prefab(Obj("UralSmoke", null));
             Obj("Ural", stop.gameObject).SetActive(false);
 
-            Purchaser market = canvas.AddComponent<Purchaser>();
-            market.ads = Add<Button>("RemoveAds", canvas).gameObject;
-            market.adsPText = Add<Text>("AdsBought", canvas).gameObject;
             market.levelpackPText = Add<Text>("PackBought", canvas).gameObject;
             endofdemo demo = Add<endofdemo>("EndOfDemo", canvas);
             demo.endofdemoobj = UI("EndOfDemoPanel", canvas, false);

@@ -96,6 +96,8 @@ public class StageTests : Play
         Assert.Equal(GameObject.Find("Path1").transform.position, sign.transform.position, new VectorNear());
         Do("wait 2.5");
         Assert.True(sign == null);
+        Do("move Truck 0 0 0 180", "wait 6");
+        Assert.False(Shown("RoadSign(Clone)"));
     }
 
     [Fact]

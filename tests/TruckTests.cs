@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityStandardAssets.Utility;
@@ -104,6 +105,10 @@ public class TruckTests : Play
         Assert.Null(tree.GetComponent<TreeMatChanger>());
         Do("wait 14");
         Assert.False(Shown("Chip"));
+        Do("enter Tree1", "wait 1");
+        Assert.True(GameObject.FindGameObjectsWithTag("Untagged").Last(g => g.name == "Trunk").GetComponent<MeshRenderer>().material.color.a < 0.5f);
+        Assert.Equal(1f, bark.color.a);
+        Assert.Equal(1f, Get<TreeChanger>("Canvas").RigidTree.GetComponentsInChildren<MeshRenderer>()[0].material.color.a);
     }
 
     [Fact]

@@ -91,12 +91,23 @@ namespace UnityEngine
     public class MeshRenderer : Component
     {
         public bool enabled = true;
-        public Material material;
+        Material assigned;
+        // As in Unity, the first read gives this renderer its own copy; the shared one stays where it was.
+        public Material material
+        {
+            get
+            {
+                if (assigned != null && assigned.owner != this) assigned = new Material { name = assigned.name, color = assigned.color, owner = this };
+                return assigned;
+            }
+            set { assigned = value; }
+        }
     }
 
     public class Material : Object
     {
         public Color color = Color.white;
+        internal MeshRenderer owner;
     }
 
     public class Texture : Object { }

@@ -140,7 +140,9 @@ namespace UnityEngine
             }
             Each(behaviours, "LateUpdate");
             foreach (Animator a in all.OfType<Animator>()) if (a.gameObject.activeInHierarchy) Send(a.gameObject, "OnAnimatorIK", 0);
-            foreach (MeshRenderer m in all.OfType<MeshRenderer>()) if (m.enabled && m.gameObject.activeInHierarchy) Send(m.gameObject, "OnWillRenderObject", null);
+            Camera eye = Camera.main;
+            foreach (MeshRenderer m in all.OfType<MeshRenderer>())
+                if (m.enabled && m.gameObject.activeInHierarchy && eye && Seen(eye.WorldToViewportPoint(m.transform.position))) Send(m.gameObject, "OnWillRenderObject", null);
             foreach (Rigidbody body in all.OfType<Rigidbody>()) if (!body.destroyed) body.transform.position += body.velocity * Time.deltaTime;
 
             foreach (Object o in doomed.ToArray()) Kill(o);
@@ -155,6 +157,9 @@ namespace UnityEngine
             }
             if (pending >= 0) Load();
         }
+
+        // What the camera renders: in front of it and inside its view.
+        static bool Seen(Vector3 v) { return v.z > 0 && v.x >= 0 && v.x <= 1 && v.y >= 0 && v.y <= 1; }
 
         static void Kill(Object o)
         {
