@@ -20,7 +20,9 @@ public static class Host
         string line;
         while (!Engine.Quitting && (line = Console.ReadLine()) != null && line.Trim() != "quit")
         {
-            string shown = Execute(line);
+            string shown;
+            try { shown = Execute(line); }
+            catch (Exception e) { shown = e.Message; }
             if (shown.Length > 0) Console.WriteLine(shown);
         }
     }
@@ -104,7 +106,7 @@ public static class Host
         if (v is Quaternion q) return q.eulerAngles.ToString();
         if (v is UnityEngine.Object o) return o ? o.name : "null";
         if (v is IDictionary d) return "{" + string.Join(", ", d.Keys.Cast<object>().Select(k => k + ": " + Value(d[k]))) + "}";
-        return v.ToString();
+        return v == null ? "null" : v.ToString();
     }
 
     static bool Simple(Type t)

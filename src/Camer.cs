@@ -21,8 +21,8 @@ public class Camer : MonoBehaviour
 		CamRotator = CamObj.GetChild (0).transform;
 		ActiveSelector (0);
 		headyedek = new GameObject ();
-		headyedek.transform.parent = DriverHead.transform.root;
-		headyedek.transform.position = DriverHead.position - Vector3.up * 0.4f;
+		headyedek.transform.parent = (DriverHead ? DriverHead : CamTop).root;
+		headyedek.transform.position = DriverHead ? DriverHead.position - Vector3.up * 0.4f : CamTop.position;
 		headyedek.transform.localEulerAngles = Vector3.zero;
 		startdist = 2.35f;
 		startheight = 1.38f;
@@ -150,7 +150,7 @@ public class Camer : MonoBehaviour
 			Camera.main.transform.SetParent(CamRotator);
 			Camera.main.transform.localPosition = Vector3.zero;
 			Camera.main.transform.localEulerAngles = Vector3.zero;
-			if (DriverHead.gameObject.activeInHierarchy) {
+			if (DriverHead && DriverHead.gameObject.activeInHierarchy) {
                 CamObj.transform.SetParent(DriverHead);
                 CamObj.transform.localPosition = Vector3.zero;
 				CamObj.transform.localEulerAngles = Vector3.zero;

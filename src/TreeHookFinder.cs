@@ -68,7 +68,8 @@ public class TreeHookFinder : MonoBehaviour {
         else
         {
             GetComponent<Hooker>().Connected = false;
-            GameObject.FindGameObjectWithTag("Driver").GetComponent<IKControl>().ReleaseCrank();
+            if (GameObject.FindGameObjectWithTag("Driver") != null)
+                GameObject.FindGameObjectWithTag("Driver").GetComponent<IKControl>().ReleaseCrank();
             Searching = false;
         }
         myAudio.PlayOneShot(OnOff);

@@ -16,7 +16,7 @@ public class WaterEffectEngine : MonoBehaviour {
                 timer = Random.Range(0.2f, 0.6f);
                 Vector2 size = GetComponent<RectTransform>().sizeDelta;
                 GameObject go = Instantiate(Drop, Vector3.zero, Quaternion.identity);
-                go.transform.SetParent(transform);
+                go.transform.SetParent(transform, false);
                 go.GetComponent<RectTransform>().anchoredPosition = new Vector2(Random.Range(-0.5f, 0.5f) * size.x, Random.Range(-0.5f, 0.5f) * size.y);
             }
         }

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.UI;
@@ -25,6 +27,14 @@ public class MenuTests : Play
         Assert.True(AudioListener.pause);
         Assert.True(Shown("Continue"));
         Assert.Equal(1, PlayerPrefs.GetInt("Vbr"));
+
+        TextWriter console = Console.Out;
+        var output = new StringWriter();
+        Console.SetOut(output);
+        Console.SetIn(new StringReader("call Canvas\nshow\n"));
+        Host.Main();
+        Console.SetOut(console);
+        Assert.Contains("scene MainMenu", output.ToString());
     }
 
     [Fact]

@@ -57,6 +57,11 @@ public class StageTests : Play
         Assert.Equal("Canvas", drop.transform.parent.name);
         Do("exit Rain", "wait 8");
         Assert.False(Shown("Drop(Clone)"));
+
+        GameObject.Find("Canvas").transform.localScale = Vector3.one * 0.5f;
+        Do("enter Rain");
+        while (!Shown("Drop(Clone)")) Engine.Frame();
+        Assert.Equal(Vector3.one, GameObject.Find("Drop(Clone)").transform.localScale);
     }
 
     [Fact]

@@ -1,11 +1,21 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using UnityStandardAssets.Utility;
 using Xunit;
 
 public class TruckTests : Play
 {
+    // Loads level 1 again with its driver hidden before the scripts start, as on a truck without one.
+    static void ReloadWithoutDriver()
+    {
+        SceneManager.LoadScene("Level1");
+        Engine.Frame();
+        GameObject.Find("Driver").SetActive(false);
+        Do("wait 0.1");
+    }
+
     [Fact]
     public void DashboardFollowsTheTruck()
     {
@@ -71,6 +81,14 @@ public class TruckTests : Play
         Do("call Canvas TreeSearchButton");
         Assert.False(hooker.Connected);
         Assert.Equal(ik.rightHandObj, ik.Target);
+
+        ReloadWithoutDriver();
+        AudioSource sound = Get<AudioSource>("Canvas");
+        Do("key f", "call Marker(Clone) Connect", "wait 0.4");
+        sound.lastOneShot = null;
+        Do("click Hook");
+        Assert.False(Get<Hooker>("Canvas").Connected);
+        Assert.Equal(Get<TreeHookFinder>("Canvas").OnOff, sound.lastOneShot);
     }
 
     [Fact]
@@ -135,6 +153,11 @@ public class TruckTests : Play
         Do("key x");
         Assert.Equal(3, cam.lastState);
         Assert.Equal(cam.DriverHead, cam.CamObj.parent);
+
+        ReloadWithoutDriver();
+        Assert.Equal(2.35f, Camera.main.GetComponent<SmoothFollow>().distance);
+        Do("key x");
+        Assert.Equal(GameObject.Find("Truck").transform, Get<Camer>("Canvas").CamObj.parent.parent);
     }
 
     [Fact]

@@ -205,13 +205,14 @@ namespace UnityEngine
         public Transform GetChild(int index) { return children[index]; }
 
         public Transform parent { get { return p; } set { SetParent(value); } }
-        public void SetParent(Transform newParent)
+        public void SetParent(Transform newParent, bool worldPositionStays = true)
         {
             Vector3 pos = position, scale = lossyScale;
             Quaternion rot = rotation;
             if (p != null) p.children.Remove(this);
             p = newParent;
             if (p != null) p.children.Add(this);
+            if (!worldPositionStays) return;
             position = pos;
             rotation = rot;
             ls = p == null ? scale : Divide(scale, p.lossyScale);
