@@ -15,7 +15,7 @@ public class ChipScript : MonoBehaviour {
 	IEnumerator killme(){
 		yield return new WaitForSeconds (waitTimer);
 		transform.parent = null;
-		Rigidbody sc = gameObject.AddComponent(typeof(Rigidbody)) as Rigidbody;
+		gameObject.AddComponent(typeof(Rigidbody));
 
 		yield return new WaitForSeconds (3);
 		Destroy (gameObject);

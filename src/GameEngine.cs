@@ -45,7 +45,7 @@ public class GameEngine : MonoBehaviour
             }
         }
 
-        GameObject tempHandle = Instantiate(Handlegear, Vector3.zero, Quaternion.identity) as GameObject;
+        GameObject tempHandle = Instantiate(Handlegear, Vector3.zero, Quaternion.identity);
         tempHandle.GetComponent<ImlecKaydirici>().StartPoint = GearStartPos;
         tempHandle.GetComponent<ImlecKaydirici>().TargetPoint = GearEndPos;
 
@@ -186,12 +186,10 @@ public class GameEngine : MonoBehaviour
     public void LoadNextLevel()
     {
         print(Stage);
-        int currentStage = PlayerPrefs.GetInt("Stage");
         if (Stage + 1 < MaxStage)
         {
             PlayerPrefs.SetInt("Stage", Stage + 1);
             print(Stage);
-            currentStage = PlayerPrefs.GetInt("Stage");
             PlayerPrefs.SetInt("LoadLevel", Application.loadedLevel);
         }
         else

@@ -12,14 +12,14 @@ public class RPMCanvas : MonoBehaviour {
     // Use this for initialization
 	void Start () {
         myc = transform.root.gameObject.GetComponent<RCC_CarControllerV3>();
-        GameObject zzz=Instantiate(speed.gameObject, speed.gameObject.transform.position, Quaternion.identity) as GameObject;
+        GameObject zzz=Instantiate(speed.gameObject, speed.gameObject.transform.position, Quaternion.identity);
         zzz.transform.parent = speed.transform.parent;
         zzz.transform.localScale = new Vector3(1f,1f,1f);
         zzz.transform.localEulerAngles = new Vector3(0f,0f,0f);
         zzz.transform.localPosition = new Vector3(61f,-510f,0f);
         headMultipler = zzz.GetComponent<Text>();
         headMultipler.fontSize = 140;
-        GameObject xxx = Instantiate(speed.gameObject, speed.gameObject.transform.position, Quaternion.identity) as GameObject;
+        GameObject xxx = Instantiate(speed.gameObject, speed.gameObject.transform.position, Quaternion.identity);
         xxx.transform.parent = speed.transform.parent;
         xxx.transform.localScale = new Vector3(1f,1f,1f);
         xxx.transform.localEulerAngles = new Vector3(0f,0f,40f);
@@ -29,7 +29,7 @@ public class RPMCanvas : MonoBehaviour {
         xxx.GetComponent<Text>().text = string.Empty;
         xxx.GetComponent<Text>().fontSize = 200;
         xxx.GetComponent<Text>().color = Color.red;
-        GameObject kkk = Instantiate(speed.gameObject, speed.gameObject.transform.position, Quaternion.identity) as GameObject;
+        GameObject kkk = Instantiate(speed.gameObject, speed.gameObject.transform.position, Quaternion.identity);
         kkk.transform.parent = speed.transform.parent;
         kkk.transform.localScale = new Vector3(1f, 1f, 1f);
         kkk.transform.localEulerAngles = new Vector3(0f, 0f, 0f);

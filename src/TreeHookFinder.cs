@@ -79,7 +79,6 @@ public class TreeHookFinder : MonoBehaviour {
         Searching = true;
         timer = 0;
         GameObject.Find("Canvas").GetComponent<Camer>().ActiveSelector(2);
-        Trees = new GameObject[GameObject.FindGameObjectsWithTag("Tree").Length];
         Trees = GameObject.FindGameObjectsWithTag("Tree");
         for (int i = 0; i < Trees.Length; i++)
         {

@@ -26,7 +26,7 @@ public class typeWriter : MonoBehaviour {
             Destroy(GetComponent<typeText>());
         }
         yield return new WaitForSeconds(0.1f);
-        typeText ty = this.gameObject.AddComponent<typeText>();
+        gameObject.AddComponent<typeText>();
         GetComponent<typeText>().Writeits(Name + x);
     }
     void Update ()
