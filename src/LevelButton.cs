@@ -16,7 +16,7 @@ public class LevelButton : MonoBehaviour
         GetComponent<Image>().color = Color.gray;
         if (PlayerPrefs.HasKey("Level" + Level.ToString()) && PlayerPrefs.GetInt("Level" + Level.ToString()) >= Stage)
         {
-            GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
+            GetComponent<Image>().color = Color.white;
             Button b=gameObject.AddComponent<Button>();
             b.onClick.AddListener(OpenLevel);
         }

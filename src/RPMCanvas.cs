@@ -14,14 +14,14 @@ public class RPMCanvas : MonoBehaviour {
         myc = transform.root.gameObject.GetComponent<RCC_CarControllerV3>();
         GameObject zzz=Instantiate(speed.gameObject, speed.gameObject.transform.position, Quaternion.identity);
         zzz.transform.parent = speed.transform.parent;
-        zzz.transform.localScale = new Vector3(1f,1f,1f);
-        zzz.transform.localEulerAngles = new Vector3(0f,0f,0f);
+        zzz.transform.localScale = Vector3.one;
+        zzz.transform.localEulerAngles = Vector3.zero;
         zzz.transform.localPosition = new Vector3(61f,-510f,0f);
         headMultipler = zzz.GetComponent<Text>();
         headMultipler.fontSize = 140;
         GameObject xxx = Instantiate(speed.gameObject, speed.gameObject.transform.position, Quaternion.identity);
         xxx.transform.parent = speed.transform.parent;
-        xxx.transform.localScale = new Vector3(1f,1f,1f);
+        xxx.transform.localScale = Vector3.one;
         xxx.transform.localEulerAngles = new Vector3(0f,0f,40f);
         xxx.transform.localPosition = new Vector3(599f,-37f,0f);
         xxx.AddComponent<buttondikkat>();
@@ -31,8 +31,8 @@ public class RPMCanvas : MonoBehaviour {
         xxx.GetComponent<Text>().color = Color.red;
         GameObject kkk = Instantiate(speed.gameObject, speed.gameObject.transform.position, Quaternion.identity);
         kkk.transform.parent = speed.transform.parent;
-        kkk.transform.localScale = new Vector3(1f, 1f, 1f);
-        kkk.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
+        kkk.transform.localScale = Vector3.one;
+        kkk.transform.localEulerAngles = Vector3.zero;
         kkk.transform.localPosition = new Vector3(1206f, -126f, 0f);
         kkk.GetComponent<Text>().fontSize = 200;
         kkk.GetComponent<Text>().text = string.Empty;
@@ -45,7 +45,7 @@ public class RPMCanvas : MonoBehaviour {
         fan.transform.parent = speed.transform.parent;
         fan.GetComponent<RawImage>().texture = GameObject.Find("Canvas").GetComponent<GameEngine>().FanTexture;
         fan.transform.localScale = new Vector3(3f, 3f, 3f);
-        fan.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
+        fan.transform.localEulerAngles = Vector3.zero;
         fan.transform.localPosition = new Vector3(412f,-297f, 0f);
         fano = fan.gameObject;
         RawImage Temper = new GameObject().AddComponent<RawImage>();
@@ -53,7 +53,7 @@ public class RPMCanvas : MonoBehaviour {
         Temper.transform.parent = speed.transform.parent;
         Temper.GetComponent<RawImage>().texture = GameObject.Find("Canvas").GetComponent<GameEngine>().TempTexture;
         Temper.transform.localScale = new Vector3(2.737487f, 2.737487f, 2.737487f);
-        Temper.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
+        Temper.transform.localEulerAngles = Vector3.zero;
         Temper.transform.localPosition = new Vector3(-285f, -514f, 0f);
         temper = Temper.gameObject.GetComponent<RawImage>();
 

@@ -33,7 +33,7 @@ public class tutorial_2 : MonoBehaviour {
             if (wrenchb.GetComponent<buttondikkat>() != null)
             {
                 Destroy(wrenchb.GetComponent<buttondikkat>());
-                wrenchb.transform.localScale = new Vector3(1, 1, 1);
+                wrenchb.transform.localScale = Vector3.one;
             }
             if (hook.Connected && hooker == null)
             {

@@ -24,7 +24,7 @@ public class tutroail_1 : MonoBehaviour {
         gar.GetComponent<ImlecKaydirici>().StartPoint = GearStartPos;
         gar.GetComponent<ImlecKaydirici>().TargetPoint = GearEndPos;
         gar.transform.parent = GearStartPos;
-        gar.transform.localScale = new Vector3(1, 1, 1);
+        gar.transform.localScale = Vector3.one;
         gar.transform.parent = GearEndPos.transform.parent;
         gar.transform.position =GearStartPos.transform.position;
         gho = gar;
