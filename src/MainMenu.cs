@@ -25,23 +25,23 @@ public class MainMenu : MonoBehaviour
             PlayerPrefs.SetFloat("Sens", 0.5f);
             if (!PlayerPrefs.HasKey("Qlty"))
             {
-                float memm = SystemInfo.systemMemorySize + SystemInfo.graphicsMemorySize;
-                if (memm > 5000)
+                float memory = SystemInfo.systemMemorySize + SystemInfo.graphicsMemorySize;
+                if (memory > 5000)
                 {
                     PlayerPrefs.SetInt("Qlty", 3);
                     QualitySettings.SetQualityLevel(3);
                 }
-                else if (memm > 4000)
+                else if (memory > 4000)
                 {
                     PlayerPrefs.SetInt("Qlty", 2);
                     QualitySettings.SetQualityLevel(2);
                 }
-                else if (memm > 3000)
+                else if (memory > 3000)
                 {
                     PlayerPrefs.SetInt("Qlty", 1);
                     QualitySettings.SetQualityLevel(1);
                 }
-                else if (memm > 1000 && SystemInfo.processorCount > 2)
+                else if (memory > 1000 && SystemInfo.processorCount > 2)
                 {
                     PlayerPrefs.SetInt("Qlty", 1);
                     QualitySettings.SetQualityLevel(1);

@@ -7,11 +7,11 @@ public class SoundPlayer : MonoBehaviour {
 	void Start () {
         transform.parent = GameObject.FindGameObjectWithTag("Player").transform;
         transform.position = Vector3.zero;
-        AudioSource xxx = gameObject.AddComponent<AudioSource>();
-        xxx.volume = 1;
-        xxx.spatialBlend = 0;
-        xxx.loop = false;
-        xxx.playOnAwake = false;
+        AudioSource source = gameObject.AddComponent<AudioSource>();
+        source.volume = 1;
+        source.spatialBlend = 0;
+        source.loop = false;
+        source.playOnAwake = false;
 
 
 	}

@@ -5,11 +5,11 @@ public class Targetter : MonoBehaviour {
     public RectTransform UI_Element;
 
     private RectTransform CanvasRect;
-    private Transform truck;
+    private Transform truckHook;
     // Use this for initialization
     void Start () {
         CanvasRect = transform.root.GetComponent<RectTransform>();
-        truck = GameObject.FindGameObjectWithTag("HookPoint").transform;
+        truckHook = GameObject.FindGameObjectWithTag("HookPoint").transform;
     }
 	
 	// Update is called once per frame
@@ -22,13 +22,13 @@ public class Targetter : MonoBehaviour {
             UI_Element.anchoredPosition = Vec;
         }
 
-        if (truck && WorldObject)
+        if (truckHook && WorldObject)
         {
-            if (Vector3.Distance(WorldObject.transform.position, truck.position) > 20)
+            if (Vector3.Distance(WorldObject.transform.position, truckHook.position) > 20)
             {
                 Destroy(gameObject);
             }
-            float angle = Vector3.Angle(truck.transform.forward, WorldObject.transform.position - truck.transform.position);
+            float angle = Vector3.Angle(truckHook.transform.forward, WorldObject.transform.position - truckHook.transform.position);
             if (Mathf.Abs(angle) > 75)
             {
                 Destroy(gameObject);

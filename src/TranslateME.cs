@@ -8,10 +8,10 @@ public class TranslateME : MonoBehaviour {
 	// Use this for initialization
 	void Start ()
     {
-        StartCoroutine(crt());
+        StartCoroutine(translate());
     }
 
-    IEnumerator crt()
+    IEnumerator translate()
     {
         yield return new WaitForSecondsRealtime(Random.Range(0.1f, 0.5f));
         if (GameObject.Find("InfoText").GetComponent<fontShow>().font != "English")

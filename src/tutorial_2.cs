@@ -55,13 +55,13 @@ public class tutorial_2 : MonoBehaviour {
     }
     void kaydirmaCagir()
     {
-        GameObject gar = Instantiate(HookObj, Vector3.zero, Quaternion.identity);
-        gar.GetComponent<ImlecKaydirici>().StartPoint = objStart;
-        gar.GetComponent<ImlecKaydirici>().TargetPoint = objTarget;
-        gar.transform.parent = objTarget.transform.parent;
-        gar.transform.localScale = new Vector3(2.289565f, 2.28957f, 2.28957f);
-        gar.transform.position = objStart.transform.position;
-        hooker = gar;
+        GameObject handle = Instantiate(HookObj, Vector3.zero, Quaternion.identity);
+        handle.GetComponent<ImlecKaydirici>().StartPoint = objStart;
+        handle.GetComponent<ImlecKaydirici>().TargetPoint = objTarget;
+        handle.transform.parent = objTarget.transform.parent;
+        handle.transform.localScale = new Vector3(2.289565f, 2.28957f, 2.28957f);
+        handle.transform.position = objStart.transform.position;
+        hooker = handle;
     }
     private void OnTriggerEnter(Collider other)
     {

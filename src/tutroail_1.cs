@@ -20,14 +20,14 @@ public class tutroail_1 : MonoBehaviour {
         wrenchb.interactable = false;
         wrench.interactable = false;
         ceker.interactable = false;
-        GameObject gar = Instantiate(Handlegear, Vector3.zero, Quaternion.identity);
-        gar.GetComponent<ImlecKaydirici>().StartPoint = GearStartPos;
-        gar.GetComponent<ImlecKaydirici>().TargetPoint = GearEndPos;
-        gar.transform.parent = GearStartPos;
-        gar.transform.localScale = Vector3.one;
-        gar.transform.parent = GearEndPos.transform.parent;
-        gar.transform.position =GearStartPos.transform.position;
-        gho = gar;
+        GameObject handle = Instantiate(Handlegear, Vector3.zero, Quaternion.identity);
+        handle.GetComponent<ImlecKaydirici>().StartPoint = GearStartPos;
+        handle.GetComponent<ImlecKaydirici>().TargetPoint = GearEndPos;
+        handle.transform.parent = GearStartPos;
+        handle.transform.localScale = Vector3.one;
+        handle.transform.parent = GearEndPos.transform.parent;
+        handle.transform.position =GearStartPos.transform.position;
+        gho = handle;
     }
 	
 	// Update is called once per frame
@@ -51,13 +51,13 @@ public class tutroail_1 : MonoBehaviour {
             {
                 once = true;
                 ceker.interactable = true;
-                GameObject gar = Instantiate(HandleTorq, Vector3.zero, Quaternion.identity);
-                gar.GetComponent<ImlecKaydirici>().StartPoint = torqtutostart;
-                gar.GetComponent<ImlecKaydirici>().TargetPoint = torqtutotarget;
-                gar.transform.parent = torqtutostart;
-                gar.transform.localScale = new Vector3(2.692329f, 1, 1);
-                gar.transform.parent = torqtutotarget.transform.parent;
-                gar.transform.position = torqtutostart.transform.position;
+                GameObject handle = Instantiate(HandleTorq, Vector3.zero, Quaternion.identity);
+                handle.GetComponent<ImlecKaydirici>().StartPoint = torqtutostart;
+                handle.GetComponent<ImlecKaydirici>().TargetPoint = torqtutotarget;
+                handle.transform.parent = torqtutostart;
+                handle.transform.localScale = new Vector3(2.692329f, 1, 1);
+                handle.transform.parent = torqtutotarget.transform.parent;
+                handle.transform.position = torqtutostart.transform.position;
             }
         }
     }

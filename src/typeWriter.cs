@@ -16,9 +16,9 @@ public class typeWriter : MonoBehaviour {
     public string Name;
     void Writeit(string x)
     {
-        StartCoroutine(alala(x));
+        StartCoroutine(writeNew(x));
     }
-    IEnumerator alala(string x)
+    IEnumerator writeNew(string x)
     {
         counter = 5;
         if (GetComponent<typeText>())
